@@ -20,6 +20,7 @@ namespace GALNETIX.views
         public documento(string texto)
         {
             InitializeComponent();
+            dc.Text = texto;
 
             btn_voice.Click += (object o, RoutedEventArgs e) =>
             {
@@ -86,8 +87,17 @@ namespace GALNETIX.views
             }
         }
         
+        private void Dc_PreviewDragOver(object sender, DragEventArgs e)
+        {
+            // The TextBox would refuse a dragged file, so the drop is allowed here.
+            e.Effects = DragDropEffects.Copy;
+            e.Handled = true;
+        }
+
           private void Dc_Drop(object sender, DragEventArgs e)
         {
+            // Taken on PreviewDrop and marked handled, so the TextBox does not paste the text too.
+            e.Handled = true;
             // to get the file path when a file is dropped
             if (e.Data.GetDataPresent(DataFormats.Text))
             {
