@@ -56,13 +56,14 @@ namespace GALNETIX
 
 
         /// <summary>
-        /// Adds the editor without clearing _view, so any earlier child stays at index 0 and is the
-        /// one GetTexto and SetTexto read.
+        /// Replaces the current view with an editor holding valor, so the new editor is
+        /// Children[0], the one GetTexto and SetTexto read.
         /// </summary>
         public void Getdocumento(string valor)
         {
             view = "editar";
             documento dc = new documento(valor);
+            _view.Children.Clear();
 
             _view.Children.Add(dc);
         }
@@ -86,6 +87,7 @@ namespace GALNETIX
             else if (btn.Name == "_Editar")
             {
                 view = "editar";
+                Arquivo = "";
                 documento dc = new documento("");
 
                 _view.Children.Add(dc);
@@ -94,6 +96,7 @@ namespace GALNETIX
             }
             else if (btn.Name == "_abrir")
             {
+                view = "abrir";
                 System.Windows.Forms.OpenFileDialog saveFileDialog = new System.Windows.Forms.OpenFileDialog();
                 System.Windows.Forms.DialogResult result = saveFileDialog.ShowDialog();
 
@@ -167,6 +170,7 @@ namespace GALNETIX
                         // Making room before the add keeps at most three paths.
                         removeIh(3);
                         ht.Add(Arquivo);
+                        Properties.Settings.Default.Save();
 
                         StreamWriter arq = new StreamWriter(saveFileDialog.FileName);
 
@@ -212,6 +216,7 @@ namespace GALNETIX
                     Arquivo = saveFileDialog.FileName;
                     removeIh(3);
                     ht.Add(Arquivo);					
+                    Properties.Settings.Default.Save();
   
                     
                     StreamWriter arq = new StreamWriter(saveFileDialog.FileName);
