@@ -57,11 +57,13 @@ namespace GALNETIX
 
         /// <summary>
         /// Replaces the current view with an editor holding valor, so the new editor is
-        /// Children[0], the one GetTexto and SetTexto read.
+        /// Children[0], the one GetTexto and SetTexto read. Like Editar, it has no file yet, so the
+        /// next Salvar asks for one.
         /// </summary>
         public void Getdocumento(string valor)
         {
             view = "editar";
+            Arquivo = "";
             documento dc = new documento(valor);
             _view.Children.Clear();
 
@@ -73,10 +75,14 @@ namespace GALNETIX
         private void Btns_Click(object sender, RoutedEventArgs e)
         {
             Button btn = (Button)sender;
-            wipebutton();
             // Clearing first makes the newly added view Children[0], which GetTexto and SetTexto
-            // depend on.
-            _view.Children.Clear();
+            // depend on. Abrir clears only once a file is chosen, so a cancelled dialog keeps the
+            // current view and its text.
+            if (btn.Name != "_abrir")
+            {
+                wipebutton();
+                _view.Children.Clear();
+            }
             if (btn.Name == "_Home")
             {
                 view = "home";
@@ -96,7 +102,6 @@ namespace GALNETIX
             }
             else if (btn.Name == "_abrir")
             {
-                view = "abrir";
                 System.Windows.Forms.OpenFileDialog saveFileDialog = new System.Windows.Forms.OpenFileDialog();
                 System.Windows.Forms.DialogResult result = saveFileDialog.ShowDialog();
 
@@ -105,6 +110,8 @@ namespace GALNETIX
                     if (saveFileDialog.FileName != "" && saveFileDialog.FileName != null)
                     {
                         view = "editar";
+                        wipebutton();
+                        _view.Children.Clear();
 
                         Arquivo = saveFileDialog.FileName;
                         // The editor must be added before SetTexto, which reads the text box

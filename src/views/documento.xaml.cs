@@ -13,8 +13,8 @@ namespace GALNETIX.views
     public partial class documento : Grid
     {
         /// <summary>
-        /// Each documento has its own synthesizer, so reading stops being controlled from here once
-        /// the view is replaced.
+        /// Each documento has its own synthesizer, and its reading is stopped when the view is
+        /// replaced.
         /// </summary>
         private SpeechSynthesizer Speech = new System.Speech.Synthesis.SpeechSynthesizer();
         public documento(string texto)
@@ -30,6 +30,16 @@ namespace GALNETIX.views
             btn_voice_stop.Click += (object o, RoutedEventArgs e) =>
             {
                 Stop();
+            };
+
+            // Replacing the view unloads it, and nothing could stop its reading after that. The text
+            // box is read-only only while reading, and a synthesizer that never read is not started.
+            Unloaded += (object o, RoutedEventArgs e) =>
+            {
+                if (dc.IsReadOnly)
+                {
+                    Stop();
+                }
             };
 
             // SpeakCompleted also fires when speech is cancelled, so the buttons and the read-only
