@@ -102,18 +102,18 @@ namespace GALNETIX
             }
             else if (btn.Name == "_abrir")
             {
-                System.Windows.Forms.OpenFileDialog saveFileDialog = new System.Windows.Forms.OpenFileDialog();
-                System.Windows.Forms.DialogResult result = saveFileDialog.ShowDialog();
+                System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+                System.Windows.Forms.DialogResult result = openFileDialog.ShowDialog();
 
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (saveFileDialog.FileName != "" && saveFileDialog.FileName != null)
+                    if (openFileDialog.FileName != "" && openFileDialog.FileName != null)
                     {
                         view = "editar";
                         wipebutton();
                         _view.Children.Clear();
 
-                        Arquivo = saveFileDialog.FileName;
+                        Arquivo = openFileDialog.FileName;
                         // The editor must be added before SetTexto, which reads the text box
                         // through _view.Children[0].
                         documento dc = new documento("");
