@@ -30,7 +30,7 @@ namespace GALNETIX
 
             // The Sair button only starts the fade in XAML, so the window closes here, once the
             // 0.3 s opacity animation has finished.
-            Sair_BeginStoryboard.Storyboard.Completed += (object e, EventArgs o) => {
+            Sair_BeginStoryboard.Storyboard.Completed += (object o, EventArgs e) => {
                 Close();
             };
 
